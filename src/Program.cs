@@ -25,6 +25,7 @@ namespace DSTChecker
             // Reset to 0 first, so a reader sees 1 only after this run finishes; a failure below
             // leaves it at 0.
             key.SetValue("TZ_Status", 0);
+            key.Flush();
             // Invalid values for a date throw here.
             DateTime datet = new DateTime((int)_Y, (int)_M, (int)_D, (int)_H, (int)_Min, (int)_S, DateTimeKind.Local);
 
