@@ -16,8 +16,9 @@ namespace DSTChecker
         static object Value(string name)
         {
             RegistryKey key = Registry.LocalMachine.OpenSubKey("Software");
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < 2; i++) {
                 key = key.OpenSubKey(key.GetSubKeyNames().Single());
+            }
             return key.GetValue(name);
         }
 
