@@ -10,12 +10,14 @@ namespace DSTChecker
         {
             long _Y = 2010, _M = 11, _D = 1, _H = 1, _Min = 1, _S = 1;
             RegistryKey key;
+
             key = Registry.LocalMachine.CreateSubKey(@"Software\Quadabex Digital\DownloadAVClip");
 
             // Reset to 0 first, so a reader sees 1 only after this run finishes; a failure below
             // leaves it at 0.
             key.SetValue("TZ_Status", 0);
             key.Flush();
+
             // Any argument means all six are read in order, year to second.
             if (args.Length > 0) {
                 _Y = Int64.Parse(args[0]);
